@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+namespace DormeVo.MySQLDAL
+{
+    /// <summary>
+    /// 数据访问类:pb_rolegroup
+    /// </summary>
+    public class pb_rolegroup : DalBase<DormeVo.Model.pb_rolegroup>, DormeVo.IDAL.Ipb_rolegroup
+    {
+        public pb_rolegroup() : base("pb_rolegroup", "RoleID")
+        { }
+
+        /// <summary>
+        /// 增加一条数据
+        /// </summary>
+        public int Add(DormeVo.Model.pb_rolegroup model)
+        {
+            return Insert(model);
+        }
+
+        /// <summary>
+        /// 保存SAAS平台下发的角色组(按 source_id 更新或增加)
+        /// </summary>
+        public bool DealBySAAS(List<DormeVo.Model.RoleGroup_SAAS> RoleGroup_list)
+        {
+            bool result = true;
+            foreach (DormeVo.Model.RoleGroup_SAAS item in RoleGroup_list)
+                result &= SaveBySourceId(item);
+            return result;
+        }
+    }
+}

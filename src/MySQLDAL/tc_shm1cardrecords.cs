@@ -1,0 +1,30 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+namespace DormeVo.MySQLDAL
+{
+    /// <summary>
+    /// 数据访问类:tc_shm1cardrecords
+    /// </summary>
+    public class tc_shm1cardrecords : DalBase<DormeVo.Model.tc_shm1cardrecords>, DormeVo.IDAL.Itc_shm1cardrecords
+    {
+        public tc_shm1cardrecords() : base("tc_shm1cardrecords", "RecordID")
+        { }
+
+        /// <summary>
+        /// 增加一条数据
+        /// </summary>
+        public int Add(DormeVo.Model.tc_shm1cardrecords model)
+        {
+            return Insert(model);
+        }
+
+        /// <summary>
+        /// 站点下一个本地交易序号(最大值加1, 没有时为1)
+        /// </summary>
+        public int SearchLocalTxnSeq(string StationNo)
+        {
+            return Convert.ToInt32(DbHelperMySQL.GetSingle("select ifnull(max(LocalTxnSeq),0)+1 from tc_shm1cardrecords where StationNo=@station", P("@station", StationNo)));
+        }
+    }
+}
