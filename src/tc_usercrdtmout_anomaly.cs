@@ -93,14 +93,14 @@ namespace DormeVo.BLL
         }
 
         /// <summary>
-        /// The channel argument is not used in the match; the record is found by car code and entry
-        /// time alone.
+        /// The record is found by car code and entry time, and deleted only if it belongs to the
+        /// given channel.
         /// </summary>
         public bool DeleteByChannelID(int ChannelID, string CarCode, DateTime InTime)
         {
             bool ret = false;
             Model.tc_usercrdtmout_anomaly model = GetModelByInTime(CarCode, InTime);
-            if (model != null)
+            if (model != null && model.ChannelID == ChannelID)
             {
                 ret = this.Delete(model.RecordID);
             }
