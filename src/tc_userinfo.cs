@@ -606,13 +606,13 @@ namespace DormeVo.BLL
             model_User.IsWhiteList = 0;
             //更新车辆用户信息开始日期（如果没有设置续费开始日期,则保持原开始日期）
             model_User.Bgndt = beginTime.HasValue ? beginTime.Value : model_User.Bgndt;
+            //操作长租车缴费明细表
+            DateTime Bgndt = beginTime ?? DateTime.Parse(model_User.Enddt.Date.AddDays(1).ToString("yyyy-MM-dd") + " 00:00:00");
             //更新车辆用户信息结束日期
             model_User.Enddt = endTime;
             model_User.IsUpload = false;
             model_User.UpdateDate = DateTime.Now;
             model_User.UpdatePeople = operatorID;
-            //操作长租车缴费明细表
-            DateTime Bgndt = beginTime ?? DateTime.Parse(model_User.Enddt.Date.AddDays(1).ToString("yyyy-MM-dd") + " 00:00:00");
 
             DormeVo.Model.tc_chargerecordinfo modeltc_chargerecordinfo = chargeRecordInfoBll.Build_ChargeInfo(
                 model_User, Bgndt, endTime, payTime, operatorID, amountType, amount, chargeType, chargeSource, deviceId);
