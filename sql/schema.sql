@@ -457,3 +457,29 @@ BEGIN
   DEALLOCATE PREPARE page_stmt;
 END //
 DELIMITER ;
+
+DROP PROCEDURE IF EXISTS pr_DayChargeStatement;
+DELIMITER //
+-- Day charge statement: rows per operator (ChargeUserID), device and charge type of the charges matching p_StrWhere.
+-- Long-term cars are CarType 1 (renewal AmountType 1, top-up 4, other AmountType taken from the balance);
+-- payment by AmountType: 0 cash, 1 bank card, 2 Alipay, 3 WeChat, the rest others.
+CREATE PROCEDURE pr_DayChargeStatement(IN p_StrWhere VARCHAR(4000))
+BEGIN
+  SET @day_sql = CONCAT('select ChargeUserID as OperatorID, DeviceId, ChargeType, count(1) as AccountCount, sum(ChargeMoney) as AccountMoney,',
+    ' sum(RealChargeAmount>0) as PaidCount, sum(RealChargeAmount) as PaidMoney, sum(ChargeMoney>RealChargeAmount) as ReductionCount,',
+    ' sum(greatest(ChargeMoney-RealChargeAmount,0)) as ReductionMoney, sum(ChargeMoney=0) as FreeCar,',
+    ' sum(CarType=1 and AmountType=1) as LongChargeCount, sum(if(CarType=1 and AmountType=1, RealChargeAmount, 0)) as LongChargeMoney,',
+    ' sum(CarType=1 and AmountType=4) as LongRechargeCount, sum(if(CarType=1 and AmountType=4, RealChargeAmount, 0)) as LongRechargeMoney,',
+    ' sum(if(CarType=1, greatest(ChargeMoney-RealChargeAmount,0), 0)) as LongUserReductionMoney,',
+    ' sum(if(CarType=1 and AmountType not in (1,4), RealChargeAmount, 0)) as LongDiKouMoney, sum(if(CarType=1, ChargeMoney, 0)) as LongAccountMoney,',
+    ' sum(if(AmountType=0, RealChargeAmount, 0)) as ReadyMoney, sum(if(AmountType=1, RealChargeAmount, 0)) as Bank,',
+    ' sum(if(AmountType=2, RealChargeAmount, 0)) as Alipay, sum(if(AmountType=3, RealChargeAmount, 0)) as Wechat,',
+    ' sum(if(AmountType not in (0,1,2,3), RealChargeAmount, 0)) as Others, count(1) as AllCount,',
+    ' sum(greatest(ChargeMoney-RealChargeAmount,0)) as AllReductionMoney, sum(RealChargeAmount) as AllPaidMoney, sum(ChargeMoney) as AllAccountMoney',
+    ' from tc_chargerecordinfo', IF(TRIM(IFNULL(p_StrWhere, '')) = '', '', CONCAT(' where ', p_StrWhere)),
+    ' group by ChargeUserID, DeviceId, ChargeType order by ChargeUserID, DeviceId, ChargeType');
+  PREPARE day_stmt FROM @day_sql;
+  EXECUTE day_stmt;
+  DEALLOCATE PREPARE day_stmt;
+END //
+DELIMITER ;
