@@ -19,9 +19,6 @@ namespace DormeVo.MySQLDAL
             return Insert(model) > 0;
         }
 
-        public tc_deptcarinfo(string tableName) : base(tableName, "RecordId")
-        { }
-
         /// <summary>
         /// 按部门取得车辆
         /// </summary>
