@@ -125,15 +125,20 @@ namespace DormeVo.MySQLDAL
         }
 
         /// <summary>
-        /// 按 source_id 保存: 有该 source_id 的记录时更新, 否则连同 source_id 增加
+        /// 按 source_id 保存每一项: 有该 source_id 的记录时更新, 否则连同 source_id 增加; 全部保存时为true
         /// </summary>
-        protected bool SaveBySourceId(T item)
+        protected bool SaveBySourceId(IEnumerable<T> items)
         {
             PropertyInfo key = ColumnProps.First(p => string.Equals(p.Name, KeyName, StringComparison.OrdinalIgnoreCase));
-            object sourceId = typeof(T).GetProperty("source_id").GetValue(item);
-            object id = DbHelperMySQL.GetSingle("select " + KeyName + " from " + TableName + " where source_id=@sid limit 1", P("@sid", sourceId));
-            key.SetValue(item, id == null ? 0 : Convert.ToInt32(id));
-            return id == null ? Insert(item) > 0 : Update(item);
+            bool result = true;
+            foreach (T item in items)
+            {
+                object sourceId = typeof(T).GetProperty("source_id").GetValue(item);
+                object id = DbHelperMySQL.GetSingle("select " + KeyName + " from " + TableName + " where source_id=@sid limit 1", P("@sid", sourceId));
+                key.SetValue(item, id == null ? 0 : Convert.ToInt32(id));
+                result &= id == null ? Insert(item) > 0 : Update(item);
+            }
+            return result;
         }
 
         /// <summary>

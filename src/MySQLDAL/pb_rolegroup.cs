@@ -24,10 +24,7 @@ namespace DormeVo.MySQLDAL
         /// </summary>
         public bool DealBySAAS(List<DormeVo.Model.RoleGroup_SAAS> RoleGroup_list)
         {
-            bool result = true;
-            foreach (DormeVo.Model.RoleGroup_SAAS item in RoleGroup_list)
-                result &= SaveBySourceId(item);
-            return result;
+            return SaveBySourceId(RoleGroup_list);
         }
     }
 }

@@ -24,10 +24,7 @@ namespace DormeVo.MySQLDAL
         /// </summary>
         public bool DealBySAAS(List<DormeVo.Model.JM_SAAS> JM_list)
         {
-            bool result = true;
-            foreach (DormeVo.Model.JM_SAAS item in JM_list)
-                result &= SaveBySourceId(item);
-            return result;
+            return SaveBySourceId(JM_list);
         }
 
         /// <summary>
