@@ -218,8 +218,9 @@ namespace DormeVo.BLL
         public List<DormeVo.Model.tc_Charge_JM> GetGeneralReliefList(string JMParam)
         {
             // JMParam is rebuilt through ToIdList before it goes into the IN clause, so only
-            // integers reach the SQL. If it holds no integer, the clause becomes "in ()".
-            return GetModelList(" JMKind in (" + ToIdList(JMParam) + ")");
+            // integers reach the SQL. If it holds no integer, no kind is visible and the list is empty.
+            string ids = ToIdList(JMParam);
+            return ids == "" ? new List<DormeVo.Model.tc_Charge_JM>() : GetModelList(" JMKind in (" + ids + ")");
         }
 
 

@@ -52,10 +52,17 @@ namespace DormeVo.MySQLDAL
         /// <summary>
         /// 得到最大ID(下一个可用的ID)
         /// </summary>
-        public int GetMaxId()
+        public virtual int GetMaxId()
         {
-            object obj = DbHelperMySQL.GetSingle("select max(" + KeyName + ") from " + TableName);
-            return obj == null ? 1 : Convert.ToInt32(obj) + 1;
+            return LargestId() + 1;
+        }
+
+        /// <summary>
+        /// 表中最大的ID, 没有时为0
+        /// </summary>
+        protected int LargestId()
+        {
+            return Convert.ToInt32(DbHelperMySQL.GetSingle("select ifnull(max(" + KeyName + "),0) from " + TableName));
         }
 
         /// <summary>
@@ -115,6 +122,8 @@ namespace DormeVo.MySQLDAL
         {
             PropertyInfo[] props = ColumnProps.Where(p => !string.Equals(p.Name, KeyName, StringComparison.OrdinalIgnoreCase)).ToArray();
             PropertyInfo key = ColumnProps.First(p => string.Equals(p.Name, KeyName, StringComparison.OrdinalIgnoreCase));
+            if (props.Length == 0)
+                return Exists((int)key.GetValue(model));
             string sql = "update " + TableName + " set " + string.Join(",", props.Select(p => p.Name + "=@" + p.Name)) + " where " + KeyName + "=@key";
             using (MySqlCommand cmd = new MySqlCommand(sql, conn, tran))
             {

@@ -24,7 +24,7 @@ namespace DormeVo.MySQLDAL
         /// </summary>
         public void CreateTableIfNotExist()
         {
-            DbHelperMySQL.ExecuteSql("create table if not exists pi_parameter (RecordID int not null auto_increment primary key, ParentName varchar(100) null)");
+            DbHelperMySQL.ExecuteSql("create table if not exists pi_parameter (RecordID int not null auto_increment primary key, ParentName varchar(255) null)");
         }
 
         /// <summary>

@@ -36,11 +36,11 @@ namespace DormeVo.MySQLDAL
         }
 
         /// <summary>
-        /// 站点(收费记录的DeviceId)最大的收费记录ID, 没有时为0
+        /// 车场(收费记录的ParkingLotID)最大的收费记录ID, 没有时为0
         /// </summary>
         public int GetMaxChargeID(int stationid)
         {
-            return Convert.ToInt32(DbHelperMySQL.GetSingle("select ifnull(max(RecordId),0) from tc_chargerecordinfo where DeviceId=@station", P("@station", stationid)));
+            return Convert.ToInt32(DbHelperMySQL.GetSingle("select ifnull(max(RecordId),0) from tc_chargerecordinfo where ParkingLotID=@lot", P("@lot", stationid)));
         }
 
         /// <summary>

@@ -41,11 +41,11 @@ namespace DormeVo.MySQLDAL
         private readonly Table<UserCrdtm_In> userCrdtmIn = new Table<UserCrdtm_In>("tc_usercrdtm_in", "RecordID");
 
         /// <summary>
-        /// 车牌条件: 有快速查询的模式时车牌符合其中之一, 否则车牌包含 CarNumber
+        /// 车牌条件: 快速查询且有其模式时车牌符合其中之一, 否则车牌包含 CarNumber
         /// </summary>
         private static string CarCondition(ParkingRecordFilter filter, List<MySqlParameter> parms)
         {
-            if (filter.CarNumbersForQuick != null && filter.CarNumbersForQuick.Count > 0)
+            if (filter.SearchType == (int)SearchType.快速 && filter.CarNumbersForQuick != null && filter.CarNumbersForQuick.Count > 0)
             {
                 List<string> ors = new List<string>();
                 for (int i = 0; i < filter.CarNumbersForQuick.Count; i++)

@@ -12,6 +12,14 @@ namespace DormeVo.MySQLDAL
         { }
 
         /// <summary>
+        /// 表中最大的 RecordID(没有时为0)
+        /// </summary>
+        public override int GetMaxId()
+        {
+            return LargestId();
+        }
+
+        /// <summary>
         /// 增加一条数据
         /// </summary>
         public int Add(DormeVo.Model.tc_shm1cardrecords model)
@@ -20,11 +28,11 @@ namespace DormeVo.MySQLDAL
         }
 
         /// <summary>
-        /// 站点下一个本地交易序号(最大值加1, 没有时为1)
+        /// 站点最大的本地交易(上传)序号, 没有时为0
         /// </summary>
         public int SearchLocalTxnSeq(string StationNo)
         {
-            return Convert.ToInt32(DbHelperMySQL.GetSingle("select ifnull(max(LocalTxnSeq),0)+1 from tc_shm1cardrecords where StationNo=@station", P("@station", StationNo)));
+            return Convert.ToInt32(DbHelperMySQL.GetSingle("select ifnull(max(LocalTxnSeq),0) from tc_shm1cardrecords where StationNo=@station", P("@station", StationNo)));
         }
     }
 }

@@ -12,6 +12,14 @@ namespace DormeVo.MySQLDAL
         { }
 
         /// <summary>
+        /// 获取刚刚添加的最大值(没有时为0)
+        /// </summary>
+        public override int GetMaxId()
+        {
+            return LargestId();
+        }
+
+        /// <summary>
         /// 增加一条数据
         /// </summary>
         public int Add(DormeVo.Model.tc_usercrdtm model)

@@ -43,8 +43,8 @@ namespace DormeVo.MySQLDAL
         public DataSet Get_DayTrafficStatement(DateTime startTime, DateTime endTime, string strWhere)
         {
             string hours = string.Join(", ", Enumerable.Range(0, 24).Select(h => "sum(hour(u.Crdtm)=" + h + ") as Time" + h));
-            return Query("select c.ChannelName as channelName, " + hours + ", count(1) as AllCount from tc_usercrdtm u left join tc_channel c on c.ChannelID=u.ChannelID"
-                + " where u.Crdtm between @start and @end" + And(strWhere) + " group by u.ChannelID, c.ChannelName order by u.ChannelID", startTime, endTime);
+            return Query("select c.ChannelName as channelName, " + hours + ", count(1) as AllCount from (select * from tc_usercrdtm where Crdtm between @start and @end" + And(strWhere) + ") u"
+                + " left join tc_channel c on c.ChannelID=u.ChannelID group by u.ChannelID, c.ChannelName order by u.ChannelID", startTime, endTime);
         }
 
         /// <summary>

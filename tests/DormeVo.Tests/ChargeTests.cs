@@ -169,7 +169,9 @@ namespace DormeVo.Tests
             Assert.Equal(0, shifts.GetMaxOperID(8));
             int second = Charge("粤K2", 20, 18, user: 7, device: 3);
             int third = Charge("粤K3", 30, 30, user: 7, device: 3);
-            Assert.Equal(third, shifts.GetMaxChargeID(3));
+            Assert.Equal(third, shifts.GetMaxChargeID(1));
+            Assert.Equal(0, shifts.GetMaxChargeID(3));
+            Assert.Equal(third + 1, bll.GetMaxId());
             Assert.Equal(second, Convert.ToInt32(shifts.GetNextChargeID(7, first).Tables[0].Rows.Cast<DataRow>().Single()["RecordId"]));
             Assert.Equal(2, shifts.GetNextMaxChargeID(7, first).Tables[0].Rows.Count);
             shifts.AddEx(new Model.shiftinfo { OperID = 7, StationID = 3, BeginChargeID = first, EndChargeID = third });

@@ -47,7 +47,8 @@ namespace DormeVo.Tests
             Assert.True(jm.SetJMKeyAndValue(id, 4, 200));
             Assert.Equal(200, jm.GetModel(id).discount_value);
 
-            new BLL.pb_public_param().Add(new Model.pb_public_param { param_name = "JMParamVisible", param_value = "1,3" });
+            Assert.Empty(jm.GetGeneralReliefList());
+            Assert.True(new BLL.pb_public_param().SetValueByName("JMParamVisible", "1,3"));
             Assert.Equal(new[] { 1, 3 }, jm.GetGeneralReliefList().Select(m => m.JMKind).OrderBy(k => k));
             Assert.Equal(new[] { 2 }, jm.GetGeneralReliefList("'2', x").Select(m => m.JMKind));
             Assert.Equal(3, jm.GetRecordCount(""));
@@ -117,8 +118,10 @@ namespace DormeVo.Tests
 
             var prints = new BLL.tc_discountprintrecords();
             Assert.True(prints.Add(new Model.tc_discountprintrecords()));
-            int printId = prints.GetMaxId() - 1;
+            int printId = prints.GetMaxId();
             Assert.True(prints.Exists(printId));
+            Assert.True(prints.Update(new Model.tc_discountprintrecords { id = printId }));
+            Assert.False(prints.Update(new Model.tc_discountprintrecords { id = printId + 1 }));
             int total;
             Assert.Single(prints.Get_RecordPage(5, 1, "", out total, "tc_discountprintrecords", "id"));
             Assert.True(prints.Delete(printId));
@@ -138,6 +141,7 @@ namespace DormeVo.Tests
             parameters.CreateTableIfNotExist();
             parameters.Add(new Model.pi_parameter { ParentName = "net" });
             parameters.Add(new Model.pi_parameter { ParentName = "gate" });
+            parameters.Add(new Model.pi_parameter { ParentName = new string('n', 255) });
             Assert.Equal(new[] { "net" }, parameters.GetPossibleParentName("RecordID<3"));
             Assert.True(new BLL.pi_client().Add(new Model.pi_client()));
             Assert.True(new BLL.pi_package().Add(new Model.pi_package()));
@@ -147,11 +151,12 @@ namespace DormeVo.Tests
         public void CardRecordsExportLinesAndNextSequence()
         {
             var cards = new BLL.tc_shm1cardrecords();
-            Assert.Equal(1, cards.SearchLocalTxnSeq("ST1"));
+            Assert.Equal(0, cards.SearchLocalTxnSeq("ST1"));
+            Assert.Equal(0, cards.GetMaxId());
             cards.Add(new Model.tc_shm1cardrecords { StationNo = "ST1", CorpId = "123", LocalTxnSeq = 4, TxnDate = "20261214", TxnAmt = "500", TermSeqId = "Z" });
             cards.Add(new Model.tc_shm1cardrecords { StationNo = "ST1", CorpId = "9", LocalTxnSeq = 5, TxnDate = "20261220" });
             cards.Add(new Model.tc_shm1cardrecords { StationNo = "ST2", CorpId = "9", LocalTxnSeq = 9, TxnDate = "20261214" });
-            Assert.Equal(6, cards.SearchLocalTxnSeq("ST1"));
+            Assert.Equal(5, cards.SearchLocalTxnSeq("ST1"));
             List<string> lines = cards.GetSHM1Data("ST1", new DateTime(2026, 12, 14), new DateTime(2026, 12, 15));
             Assert.Equal("00000000123" + "4" + "500" + "20261214" + "Z", lines.Single());
         }

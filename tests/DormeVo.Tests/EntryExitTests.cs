@@ -26,6 +26,7 @@ namespace DormeVo.Tests
             DateTime inTime = Now.AddMinutes(-30);
             int id = Record("粤A100", inTime, 0, "S100", "G100", "粤A101");
             Assert.Equal(id, bll.Get_InID("S100", "", inTime));
+            Assert.Equal(id, bll.GetMaxId());
             Assert.Equal(id, bll.Get_InIDByCarCode("粤A100"));
             Assert.Equal(id, bll.Get_InIDByCarCode("粤A100", inTime));
             Assert.Equal(id, bll.Get_InIDByCarCodeAndTime("粤A100", inTime));

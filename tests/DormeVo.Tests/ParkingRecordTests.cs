@@ -43,6 +43,8 @@ namespace DormeVo.Tests
             Assert.Equal(2, search.FindCountByFilterAreaVideoRecord(filter));
             Assert.Contains("%粤A%A%12%", filter.CarNumbersForQuick);
             Assert.Equal(new[] { "粤AX123", "粤A12345" }, search.FindByFilterAreaVideoRecord(filter).Select(r => r.CarNumber));
+            filter.SearchType = null;
+            Assert.Equal(1, search.FindCountByFilterAreaVideoRecord(filter));
         }
 
         [Fact]

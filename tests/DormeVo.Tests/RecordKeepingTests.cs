@@ -31,7 +31,7 @@ namespace DormeVo.Tests
             BLL.pb_rolegroup bll = new BLL.pb_rolegroup();
             int id = bll.Add(new DormeVo.Model.pb_rolegroup { RoleName = "收费员" });
             Assert.True(id > 0);
-            Assert.Equal(id + 1, bll.GetMaxId());
+            Assert.Equal(id, bll.GetMaxId());
             DormeVo.Model.pb_rolegroup model = bll.GetModel(id);
             model.RoleName = "管理员";
             Assert.True(bll.Update(model));

@@ -36,6 +36,7 @@ namespace DormeVo.Tests
             Assert.Equal(2, day[0].Time8);
             Assert.Equal(1, day[1].Time17);
             Assert.Equal(2, day[0].AllCount);
+            Assert.Equal(2, bll.Get_TrafficStatementList(Day1, Day1.AddDays(1), "ChannelID=1", 1).Single().AllCount);
 
             var days = bll.Get_TrafficStatementList(Day1, Day2.AddDays(1), "", 2);
             Assert.Equal(new[] { "2026-11-30", "2026-12-01" }, days.Select(r => r.Crdtm));
