@@ -81,9 +81,9 @@ namespace DormeVo.BLL
 			object objModel = Maticsoft.Common.DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
+				objModel = dal.GetModel(recordid);
 				try
 				{
-					objModel = dal.GetModel(recordid);
 					if (objModel != null)
 					{
 						int ModelCache = Maticsoft.Common.ConfigHelper.GetConfigInt("ModelCache");
@@ -163,6 +163,7 @@ namespace DormeVo.BLL
                     model.param_name = name;
                     model.param_value = defaultvalue;
                     Add(model);
+                    ret = defaultvalue;
                 }
             }
             catch { }

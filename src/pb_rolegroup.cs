@@ -93,9 +93,9 @@ namespace DormeVo.BLL
             object objModel = Maticsoft.Common.DataCache.GetCache(CacheKey);
             if (objModel == null)
             {
+                objModel = dal.GetModel(RoleID);
                 try
                 {
-                    objModel = dal.GetModel(RoleID);
                     if (objModel != null)
                     {
                         int ModelCache = Maticsoft.Common.ConfigHelper.GetConfigInt("ModelCache");

@@ -92,9 +92,9 @@ namespace DormeVo.BLL
             // Misses are not cached, so lookups of missing LogIDs always reach the database.
             if (objModel == null)
             {
+                objModel = dal.GetModel(LogID);
                 try
                 {
-                    objModel = dal.GetModel(LogID);
                     if (objModel != null)
                     {
                         // The absolute expiry comes from the ModelCache setting in minutes, with

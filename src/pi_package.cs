@@ -57,9 +57,9 @@ namespace DormeVo.BLL
             object objModel = Maticsoft.Common.DataCache.GetCache(CacheKey);
             if (objModel == null)
             {
+                objModel = dal.GetModel(ID);
                 try
                 {
-                    objModel = dal.GetModel(ID);
                     if (objModel != null)
                     {
                         int ModelCache = Maticsoft.Common.ConfigHelper.GetConfigInt("ModelCache");

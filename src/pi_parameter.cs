@@ -92,9 +92,9 @@ namespace DormeVo.BLL
 			object objModel = Maticsoft.Common.DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
+				objModel = dal.GetModel(RecordID);
 				try
 				{
-					objModel = dal.GetModel(RecordID);
 					if (objModel != null)
 					{
 						int ModelCache = Maticsoft.Common.ConfigHelper.GetConfigInt("ModelCache");

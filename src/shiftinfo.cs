@@ -89,9 +89,9 @@ namespace DormeVo.BLL
 			object objModel = Maticsoft.Common.DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
+				objModel = dal.GetModel(Recordid);
 				try
 				{
-					objModel = dal.GetModel(Recordid);
 					if (objModel != null)
 					{
 						int ModelCache = Maticsoft.Common.ConfigHelper.GetConfigInt("ModelCache");

@@ -97,9 +97,9 @@ namespace DormeVo.BLL
             // looked up again on every call.
             if (objModel == null)
             {
+                objModel = dal.GetModel(JMTypeId);
                 try
                 {
-                    objModel = dal.GetModel(JMTypeId);
                     if (objModel != null)
                     {
                         // The "ModelCache" config value is read in minutes. With a value of 30, a
@@ -112,8 +112,8 @@ namespace DormeVo.BLL
                 catch
                 { }
             }
-            // Any exception during the load is swallowed, so a failed read returns null, the same
-            // as a missing row.
+            // A failed read throws to the caller; only a failure while caching the model is
+            // swallowed.
             return (DormeVo.Model.tc_Charge_JM)objModel;
         }
 

@@ -106,11 +106,11 @@ namespace DormeVo.BLL
 			object objModel = DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
-				// Load failures are swallowed, so a null result can mean either an error or a
-				// missing record.
+				// Load failures reach the caller; only a failure while caching is swallowed, so
+				// null means a missing record.
+				objModel = dal.GetModel(RecordID);
 				try
 				{
-					objModel = dal.GetModel(RecordID);
 					if (objModel != null)
 					{
 						int ModelCache = ConfigHelper.GetConfigInt("ModelCache");

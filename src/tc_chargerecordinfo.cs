@@ -102,9 +102,9 @@ namespace DormeVo.BLL
             object objModel = DataCache.GetCache(CacheKey);
             if (objModel == null)
             {
+                objModel = dal.GetModel(RecordId);
                 try
                 {
-                    objModel = dal.GetModel(RecordId);
                     if (objModel != null)
                     {
                         // The expiry is absolute: ModelCache minutes from the time the entry is
@@ -115,8 +115,8 @@ namespace DormeVo.BLL
                 }
                 catch { }
             }
-           // Any failure in the lookup or in caching is swallowed, so null means "missing" and
-           // "error" alike.
+           // A failed lookup throws to the caller; only a failure in caching is swallowed, so
+           // null means "missing".
            return (DormeVo.Model.tc_chargerecordinfo)objModel;
         }
 
@@ -365,10 +365,10 @@ namespace DormeVo.BLL
             if (deptModel !=null)
                 recordinfomodel.EmplyName = deptModel.name;
             recordinfomodel.ChargeRuleID = model_deptuserinfo.ChargeRuleId;
-            // Unlike the user overload, ChargeMoney is not set here; only RealChargeAmount gets
-            // the parsed amount. The same refund rule applies: anything zero or below counts as a
-            // refund.
+            // As in the user overload, ChargeMoney and RealChargeAmount both get the parsed amount.
+            // The same refund rule applies: anything zero or below counts as a refund.
             recordinfomodel.RealChargeAmount = decimal.Parse(Amount);
+            recordinfomodel.ChargeMoney = recordinfomodel.RealChargeAmount;
             recordinfomodel.ReductionType = 0; //0   优惠减免  1   人工减免   
             recordinfomodel.InTime = model_deptuserinfo.BeginDate;
             recordinfomodel.OutTime = model_deptuserinfo.EndDate;
@@ -788,9 +788,9 @@ namespace DormeVo.BLL
                     strWhere = "(CarCode='" + EscapeSql(carCode) + "' or CarCode='" + EscapeSql(carCode2) + "') and ParkingLotID='" + parkinglotID + "' and InTime='" + inTime.ToString("yyyy-MM-dd HH:mm:ss") + "' and  '" + DateTime.Now.AddDays(-days).ToString("yyyy-MM-dd HH:mm:ss") + "' <= ChargeDate";
             }
             
-            // If both serial and carCode are empty, strWhere stays empty and the query is not
-            // filtered. strWhere is handed back so the caller can reuse the same filter.
-            Models = GetModelList(strWhere);
+            // If both serial and carCode are empty, strWhere stays empty and no record matches.
+            // strWhere is handed back so the caller can reuse the same filter.
+            Models = strWhere == "" ? new List<DormeVo.Model.tc_chargerecordinfo>() : GetModelList(strWhere);
             
             return Models;
         }
@@ -864,9 +864,9 @@ namespace DormeVo.BLL
         {
 
             int count = 0;
-            // strWhere must not be empty, or the SQL ends in a bare "where". This always counts
-            // the live table, even from the history subclass.
-            DataSet dsCount = dal.GetDataSet("select count(1) from tc_chargerecordinfo where " + strWhere);
+            // strWhere must not be empty, or the SQL ends in a bare "where". This counts the
+            // table of dal, so the history subclass counts the history table.
+            DataSet dsCount = dal.GetDataSet("select count(1) from " + dal.TableName + " where " + strWhere);
             if (dsCount != null && dsCount.Tables.Count != 0)
             {
                 // Assumes the count query returns a row. An empty table would throw here instead
@@ -973,8 +973,8 @@ namespace DormeVo.BLL
         {
             // Replaces the data access object set by the field initialiser, so every inherited
             // method runs against the history table. It does not replace dalRecord, and
-            // GetTotalCount and IsExistHistory name their tables in their own SQL text, so those
-            // still read the same tables as the base class.
+            // IsExistHistory names its table in its own SQL text, so it still reads the same
+            // table as the base class.
             dal = DataAccess.Createtc_chargerecordinfohistory();
         }
     }

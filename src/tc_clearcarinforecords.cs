@@ -90,9 +90,9 @@ namespace DormeVo.BLL
             // every call.
             if (objModel == null)
             {
+                objModel = dal.GetModel(RecordID);
                 try
                 {
-                    objModel = dal.GetModel(RecordID);
                     if (objModel != null)
                     {
                         // The entry expires a fixed number of minutes after it is stored, set by

@@ -47,6 +47,8 @@ namespace DormeVo.BLL{
                     if (cwModel.CountCw > cwModel.StopedCw)
                         cwModel.PrepCw = cwModel.PrepCw + 1;
                 }
+                if (cwModel.PrepCw > cwModel.CountCw)
+                    cwModel.PrepCw = cwModel.CountCw;
                 // The Update result is thrown away, so a failed write goes unnoticed here.
                 Update(cwModel);
             }
@@ -80,7 +82,7 @@ namespace DormeVo.BLL{
                         cwModel.PrepCw = cwModel.PrepCw + 1;
                 }
 
-                // Unlike the void overload, this one caps free spaces at the total, so PreCount
+                // Like the void overload, this one caps free spaces at the total, so PreCount
                 // never exceeds CountCw.
                 if (cwModel.PrepCw > cwModel.CountCw)
                     cwModel.PrepCw = cwModel.CountCw;
@@ -187,9 +189,9 @@ namespace DormeVo.BLL{
 			object objModel = Maticsoft.Common.DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
+				objModel = dal.GetModel(RecordId);
 				try
 				{
-					objModel = dal.GetModel(RecordId);
 					if (objModel != null)
 					{
 						int ModelCache = Maticsoft.Common.ConfigHelper.GetConfigInt("ModelCache");

@@ -74,11 +74,11 @@ namespace DormeVo.BLL
 			object objModel = DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
-				// Errors while loading are swallowed, so a failure looks the same as a missing
-				// record.
+				// Errors while loading reach the caller; only a failure while caching is
+				// swallowed.
+				objModel = dal.GetModel(RecordId);
 				try
 				{
-					objModel = dal.GetModel(RecordId);
 					if (objModel != null)
 					{
 						int ModelCache = ConfigHelper.GetConfigInt("ModelCache");

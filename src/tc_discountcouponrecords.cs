@@ -86,11 +86,11 @@ namespace DormeVo.BLL
 			// every call.
 			if (objModel == null)
 			{
-				// Any failure in the load or in reading the config is swallowed, and the method
-				// then returns whatever objModel holds, usually null.
+				// A failed load throws to the caller. A failure in reading the config or caching is
+				// swallowed, and the loaded model is still returned.
+				objModel = dal.GetModel(recordid);
 				try
 				{
-					objModel = dal.GetModel(recordid);
 					if (objModel != null)
 					{
 						// Absolute expiry in minutes read from the ModelCache setting;

@@ -83,9 +83,9 @@ namespace DormeVo.BLL
             object objModel = Maticsoft.Common.DataCache.GetCache(CacheKey);
             if (objModel == null)
             {
+                objModel = dal.GetModel(id);
                 try
                 {
-                    objModel = dal.GetModel(id);
                     if (objModel != null)
                     {
                         int ModelCache = Maticsoft.Common.ConfigHelper.GetConfigInt("ModelCache");

@@ -105,9 +105,9 @@ namespace DormeVo.BLL
 			object objModel = Maticsoft.Common.DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
+				objModel = dal.GetModel(RecordId);
 				try
 				{
-					objModel = dal.GetModel(RecordId);
 					if (objModel != null)
 					{
 						int ModelCache = Maticsoft.Common.ConfigHelper.GetConfigInt("ModelCache");

@@ -79,9 +79,9 @@ namespace DormeVo.BLL
 			object objModel = Maticsoft.Common.DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
+				objModel = dal.GetModel(recordid);
 				try
 				{
-					objModel = dal.GetModel(recordid);
 					if (objModel != null)
 					{
 						int ModelCache = Maticsoft.Common.ConfigHelper.GetConfigInt("ModelCache");

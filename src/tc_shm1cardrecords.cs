@@ -85,11 +85,11 @@ namespace DormeVo.BLL
 			object objModel = DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
-				// Any failure while loading is swallowed and the method returns null, the same
-				// result as a record that does not exist.
+				// A failure while loading throws to the caller; only a failure while caching is
+				// swallowed.
+				objModel = dal.GetModel(RecordID);
 				try
 				{
-					objModel = dal.GetModel(RecordID);
 					if (objModel != null)
 					{
 						// The lifetime is the "ModelCache" setting in minutes; a value of 5 keeps

@@ -92,9 +92,9 @@ namespace DormeVo.BLL
             object objModel = Maticsoft.Common.DataCache.GetCache(CacheKey);
             if (objModel == null)
             {
+                objModel = dal.GetModel(RecordID);
                 try
                 {
-                    objModel = dal.GetModel(RecordID);
                     if (objModel != null)
                     {
                         int ModelCache = Maticsoft.Common.ConfigHelper.GetConfigInt("ModelCache");
@@ -444,7 +444,7 @@ namespace DormeVo.BLL
         public bool OutTimeInOneMintuesByCarCode(string CarCode,int RepertRecordTime,string IsIn)
         {
             bool result = false;
-            DataSet ds = GetList(1,"CarCode='"+EscapeSql(CarCode)+"'  and InorOut='1' and crdtm>='"+DateTime.Now.AddDays(-1)+"' ","Crdtm desc");
+            DataSet ds = GetList(1,"CarCode='"+EscapeSql(CarCode)+"'  and InorOut='"+EscapeSql(IsIn)+"' and crdtm>='"+DateTime.Now.AddDays(-1)+"' ","Crdtm desc");
            if(ds!=null && ds.Tables[0].Rows.Count>0 && ds.Tables[0].Rows.Count>0)
            {
                DormeVo.Model.tc_usercrdtm Model = dal.DataRowToModel(ds.Tables[0].Rows[0]);
@@ -560,7 +560,7 @@ namespace DormeVo.BLL
         public int GetTotalCount(string strWhere)
         {
             int Count = 0;
-            DataSet ds=  dal.GetDataSet("select count(1) from tc_usercrdtm where "+ strWhere);
+            DataSet ds=  dal.GetDataSet("select count(1) from "+ dal.TableName +" where "+ strWhere);
             if (ds != null && ds.Tables.Count > 0)
             {
                 Count = int.Parse(ds.Tables[0].Rows[0][0].ToString());

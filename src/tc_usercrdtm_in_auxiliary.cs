@@ -103,9 +103,9 @@ namespace DormeVo.BLL
             // call.
             if (objModel == null)
             {
+                objModel = dal.GetModel(RrecordID);
                 try
                 {
-                    objModel = dal.GetModel(RrecordID);
                     if (objModel != null)
                     {
                         // The cache lifetime is ModelCache minutes from the time of storing.

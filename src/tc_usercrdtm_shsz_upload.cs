@@ -90,9 +90,9 @@ namespace DormeVo.BLL
             // each lookup for it goes to the database again.
             if (objModel == null)
             {
+                objModel = dal.GetModel(RecordID);
                 try
                 {
-                    objModel = dal.GetModel(RecordID);
                     if (objModel != null)
                     {
                         int ModelCache = Maticsoft.Common.ConfigHelper.GetConfigInt("ModelCache");

@@ -82,9 +82,9 @@ namespace DormeVo.BLL
             object objModel = Maticsoft.Common.DataCache.GetCache(CacheKey);
             if (objModel == null)
             {
+                objModel = dal.GetModel(RecordID);
                 try
                 {
-                    objModel = dal.GetModel(RecordID);
                     if (objModel != null)
                     {
                         // Expiry is absolute, ModelCache minutes after storing, with no sliding

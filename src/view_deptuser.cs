@@ -69,16 +69,16 @@ namespace DormeVo.BLL
 		public DormeVo.Model.view_deptuser GetModelByCache(int RecordId,int DeptId,int ParkingLot,string CarCode,string CarLabel,string CarColor,int CarStyleId,int ChargeRuleId,DateTime BeginDate,DateTime EndDate,string DeptTel,string DeptAddress,string PersonalTel,string Remarks)
 		{
 			
-			// The values are joined with no separator, so different sets of arguments can produce
-			// the same key; for example, RecordId 1 with DeptId 23 and RecordId 12 with DeptId 3
-			// both start "123". DateTime values turn into text using the current culture's format.
-			string CacheKey = "view_deptuserModel-" + RecordId + DeptId + ParkingLot + CarCode + CarLabel + CarColor + CarStyleId + ChargeRuleId + BeginDate + EndDate + DeptTel + DeptAddress + PersonalTel + Remarks;
+			// The values are joined with a separator, so RecordId 1 with DeptId 23 and RecordId 12
+			// with DeptId 3 get different keys. DateTime values turn into text using the current
+			// culture's format.
+			string CacheKey = "view_deptuserModel-" + string.Join("|", RecordId, DeptId, ParkingLot, CarCode, CarLabel, CarColor, CarStyleId, ChargeRuleId, BeginDate, EndDate, DeptTel, DeptAddress, PersonalTel, Remarks);
 			object objModel = Maticsoft.Common.DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
+				objModel = dal.GetModel(RecordId,DeptId,ParkingLot,CarCode,CarLabel,CarColor,CarStyleId,ChargeRuleId,BeginDate,EndDate,DeptTel,DeptAddress,PersonalTel,Remarks);
 				try
 				{
-					objModel = dal.GetModel(RecordId,DeptId,ParkingLot,CarCode,CarLabel,CarColor,CarStyleId,ChargeRuleId,BeginDate,EndDate,DeptTel,DeptAddress,PersonalTel,Remarks);
 					if (objModel != null)
 					{
 						int ModelCache = Maticsoft.Common.ConfigHelper.GetConfigInt("ModelCache");

@@ -8,6 +8,10 @@ namespace DormeVo.IDAL
     /// </summary>
     public interface Itc_chargerecordinfo
     {
+        /// <summary>
+        /// 表名(历史表的实例为历史表)
+        /// </summary>
+        string TableName { get; }
         int GetMaxId();
         bool Exists(int RecordId);
         int GetRecordCount(string strWhere);

@@ -8,6 +8,10 @@ namespace DormeVo.IDAL
     /// </summary>
     public interface Itc_usercrdtm
     {
+        /// <summary>
+        /// 表名(历史表的实例为历史表)
+        /// </summary>
+        string TableName { get; }
         int GetMaxId();
         bool Exists(int RecordID);
         int Add(DormeVo.Model.tc_usercrdtm model);

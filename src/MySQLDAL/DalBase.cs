@@ -12,7 +12,10 @@ namespace DormeVo.MySQLDAL
     /// </summary>
     public abstract class DalBase<T> where T : class, new()
     {
-        protected readonly string TableName;
+        /// <summary>
+        /// 表名
+        /// </summary>
+        public string TableName { get; }
         protected readonly string KeyName;
         private static readonly PropertyInfo[] Props = typeof(T).GetProperties();
         private PropertyInfo[] columnProps;

@@ -83,7 +83,7 @@ namespace DormeVo.Tests
         public void PublicParameterIsAddedWithItsDefaultAndSet()
         {
             var param = new BLL.pb_public_param();
-            Assert.Equal("", param.GetValueByName("Gate", "open"));
+            Assert.Equal("open", param.GetValueByName("Gate", "open"));
             Assert.Equal("open", param.GetValueByName("Gate"));
             Assert.True(param.SetValueByName("Gate", "closed"));
             Assert.Equal("closed", param.GetValueByName("Gate"));

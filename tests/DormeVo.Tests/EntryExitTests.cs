@@ -45,6 +45,7 @@ namespace DormeVo.Tests
             Record("粤B200", Now.AddSeconds(-10), 1, "S200", lot: 2);
             Assert.True(bll.OutTimeInOneMintuesByCarCode("粤B200", 60, "1"));
             Assert.False(bll.OutTimeInOneMintuesByCarCode("粤B200", 5, "1"));
+            Assert.False(bll.OutTimeInOneMintuesByCarCode("粤B200", 60, "0"));
             Assert.True(bll.OutTimeInOneMintuesByCarCode("粤B200", "new.jpg", 60, "1", 2));
             Assert.Equal("new.jpg", bll.GetModelByCarCodeAndTimeAndInOrOut("粤B200", Now.AddSeconds(-10), 1).ImagePath);
             Assert.False(bll.OutTimeInOneMintuesByCarCode("粤B200", "x.jpg", 60, "1", 3));
