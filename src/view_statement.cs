@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using DormeVo.Model;
 using DormeVo.DALFactory;
 using DormeVo.IDAL;
-using System.Data.SqlClient;
 
 namespace DormeVo.BLL
 {
