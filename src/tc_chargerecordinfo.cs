@@ -223,8 +223,8 @@ namespace DormeVo.BLL
             {
                 // Goes through ToString and Parse, so the conversion follows the current culture's
                 // date format. A zero or negative window never yields true.
-                DateTime chageime = DateTime.Parse(ds.Tables[0].Rows[0]["ChargeDate"].ToString());
-                if ((DateTime.Now - chageime).TotalSeconds < repertrecordtime)
+                DateTime chargeTime = DateTime.Parse(ds.Tables[0].Rows[0]["ChargeDate"].ToString());
+                if ((DateTime.Now - chargeTime).TotalSeconds < repertrecordtime)
                 {
                     result = true;// 指定时间内交易过，不再处理
                 }
@@ -244,8 +244,8 @@ namespace DormeVo.BLL
             DataSet ds = GetList(1, "CarCode='" + EscapeSql(CarCode) + "'", "ChargeDate desc");
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
-                DateTime chageime = DateTime.Parse(ds.Tables[0].Rows[0]["ChargeDate"].ToString());
-                if ((DateTime.Now - chageime).TotalSeconds < repertrecordtime)
+                DateTime chargeTime = DateTime.Parse(ds.Tables[0].Rows[0]["ChargeDate"].ToString());
+                if ((DateTime.Now - chargeTime).TotalSeconds < repertrecordtime)
                 {
                     result = true;// 指定时间内交易过，不再处理
                 }
@@ -725,13 +725,11 @@ namespace DormeVo.BLL
         /// <returns></returns>
         public DormeVo.Model.tc_chargerecordinfo GetModelByCarCode(string CarCode)
         {
-            List<DormeVo.Model.tc_chargerecordinfo> ls_modle = new List<DormeVo.Model.tc_chargerecordinfo>();
             // Returns only the newest charge for the plate.
             DataSet ds = GetList(" CarCode='" + EscapeSql(CarCode) + "' order by ChargeDate desc");
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
-                ls_modle = DataTableToList(ds.Tables[0]);
-                return ls_modle[0];
+                return DataTableToList(ds.Tables[0])[0];
             }
             else
             {
@@ -808,7 +806,7 @@ namespace DormeVo.BLL
                 // Adds an empty PrintCheck column before the conversion. DataViewToList may read
                 // it, and a second call on the same table would throw because the column already
                 // exists.
-                ds.Tables[0].Columns.Add("PrintCheck", Type.GetType("System.Boolean"));
+                ds.Tables[0].Columns.Add("PrintCheck", typeof(bool));
                 return this.dal.DataViewToList(ds.Tables[0]);
             }
             else
@@ -913,7 +911,7 @@ namespace DormeVo.BLL
             {
             }
             // Being true means at least one history row exists.
-            return (count > 0) ? true : false;
+            return count > 0;
         }
 
         /// <summary>
