@@ -218,11 +218,9 @@ namespace DormeVo.BLL
         /// <returns></returns>
         public bool IsExist_UserCrdtm(string Serial,DateTime EventTime)
         {
-            DormeVo.Model.tc_usercrdtm model = null;
             List<DormeVo.Model.tc_usercrdtm> UserCrdtmlist = GetModelList("Serial='" + EscapeSql(Serial) + "' and Crdtm='" + EventTime.ToString("yyyy-MM-dd HH:mm:ss")+ "'");
             if (UserCrdtmlist != null && UserCrdtmlist.Count > 0)
             {
-                model = UserCrdtmlist[0];
                 return true;
             }
             else
@@ -330,10 +328,10 @@ namespace DormeVo.BLL
         public int GetChargeRuleIDByRecordId(int RecordId)
         {
             int RuleId = 0;
-            DormeVo.Model.tc_usercrdtm Model = this.GetModel(RecordId);
-            if (Model != null)
+            DormeVo.Model.tc_usercrdtm model = this.GetModel(RecordId);
+            if (model != null)
             {
-                RuleId = Model.ChargeRuleID;
+                RuleId = model.ChargeRuleID;
             }
             return RuleId;
         }
@@ -445,13 +443,13 @@ namespace DormeVo.BLL
         {
             bool result = false;
             DataSet ds = GetList(1,"CarCode='"+EscapeSql(CarCode)+"'  and InorOut='"+EscapeSql(IsIn)+"' and crdtm>='"+DateTime.Now.AddDays(-1)+"' ","Crdtm desc");
-           if(ds!=null && ds.Tables[0].Rows.Count>0 && ds.Tables[0].Rows.Count>0)
+           if(ds!=null && ds.Tables[0].Rows.Count>0)
            {
-               DormeVo.Model.tc_usercrdtm Model = dal.DataRowToModel(ds.Tables[0].Rows[0]);
-               if (Model != null)
+               DormeVo.Model.tc_usercrdtm model = dal.DataRowToModel(ds.Tables[0].Rows[0]);
+               if (model != null)
                {
-                   TimeSpan Value = DateTime.Now - Model.Crdtm;
-                   if (Value.TotalSeconds < RepertRecordTime)
+                   TimeSpan elapsed = DateTime.Now - model.Crdtm;
+                   if (elapsed.TotalSeconds < RepertRecordTime)
                    {                     
                        result = true;
                    }
@@ -466,14 +464,14 @@ namespace DormeVo.BLL
         {
             bool result = false;
             DataSet ds = GetList(1, "Serial='" + EscapeSql(Serial) + "' and InorOut='" + EscapeSql(IsIn) + "' and crdtm>='" + DateTime.Now.AddDays(-1) + "'", "Crdtm desc");
-            if (ds != null && ds.Tables[0].Rows.Count > 0 && ds.Tables[0].Rows.Count > 0)
+            if (ds != null && ds.Tables[0].Rows.Count > 0)
             {
-                DormeVo.Model.tc_usercrdtm Model = dal.DataRowToModel(ds.Tables[0].Rows[0]);
-                if (Model != null)
+                DormeVo.Model.tc_usercrdtm model = dal.DataRowToModel(ds.Tables[0].Rows[0]);
+                if (model != null)
                 {
 
-                    TimeSpan Value = DateTime.Now - Model.Crdtm;
-                    if (Value.TotalSeconds < repertrecordtime)
+                    TimeSpan elapsed = DateTime.Now - model.Crdtm;
+                    if (elapsed.TotalSeconds < repertrecordtime)
                     {
                         result = true;
                     }
@@ -488,16 +486,16 @@ namespace DormeVo.BLL
         {
             bool result = false;
             DataSet ds = GetList(1, "CarCode='" + EscapeSql(CarCode) + "' and InorOut='" + EscapeSql(IsIn) + "' and crdtm>='" + DateTime.Now.AddDays(-1) + "' and parkingLotID='" + parkingLotID + "'", " Crdtm desc");
-            if (ds != null && ds.Tables[0].Rows.Count > 0 && ds.Tables[0].Rows.Count > 0)
+            if (ds != null && ds.Tables[0].Rows.Count > 0)
             {
-                DormeVo.Model.tc_usercrdtm Model = dal.DataRowToModel(ds.Tables[0].Rows[0]);
-                if (Model != null)
+                DormeVo.Model.tc_usercrdtm model = dal.DataRowToModel(ds.Tables[0].Rows[0]);
+                if (model != null)
                 {
-                    TimeSpan Value = DateTime.Now - Model.Crdtm;
-                    if (Value.TotalSeconds < RepertRecordTime)
+                    TimeSpan elapsed = DateTime.Now - model.Crdtm;
+                    if (elapsed.TotalSeconds < RepertRecordTime)
                     {
-                        Model.ImagePath = ImagePath;
-                        this.Update(Model);
+                        model.ImagePath = ImagePath;
+                        this.Update(model);
                         result = true;
                     }
                 }
@@ -585,7 +583,7 @@ namespace DormeVo.BLL
             catch (Exception)
             {
             }
-            return NumHistory > 0 ? true : false;           
+            return NumHistory > 0;           
         }
 
         /// <summary>
