@@ -185,7 +185,7 @@ namespace DormeVo.BLL
         /// <param name="IsUpload">是否上传(IsUpload)</param>
         public bool UpdateUploadState(int recordID, bool IsUpload)
         {
-            return dal.UpdateUploadState(recordID, IsUpload); ;
+            return dal.UpdateUploadState(recordID, IsUpload);
         }
         public bool UpdateAllUploadState(bool IsUpload)
         {
@@ -349,8 +349,7 @@ namespace DormeVo.BLL
         }
         public DormeVo.Model.tc_userinfo DataRowToModel(DataRow dr)
         {
-            DormeVo.Model.tc_userinfo model = dal.DataRowToModel(dr);
-            return model;
+            return dal.DataRowToModel(dr);
         }
         /// <summary>
         /// 获得数据列表
@@ -415,15 +414,15 @@ namespace DormeVo.BLL
         /// <returns>是否存在（true 存在  fasle 不存在）</returns>
         public bool IsExistBySerial(string Serial)
         {
-            bool isExit = false;
-            if (string.IsNullOrEmpty(Serial)) return isExit;
+            bool isExist = false;
+            if (string.IsNullOrEmpty(Serial)) return isExist;
             string strwhere = "Serial='" + SqlSafe(Serial) + "'";
             DataSet ds = GetList(strwhere);
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
-                isExit = true;
+                isExist = true;
             }
-            return isExit;
+            return isExist;
         }
         /// <summary>
         /// 根据储值卡的序列号获取信息
@@ -457,9 +456,8 @@ namespace DormeVo.BLL
         public bool Get_UserInfo(string carCode, ref DormeVo.Model.tc_usercrdtm_in model_UserCrdtm_In)
         {
             if (string.IsNullOrEmpty(carCode)) return false;
-            string whereStr = string.Empty;
             // Only rows with UserPropertiy=0 are matched, on any of the five plate columns.
-            whereStr = string.Format(" UserPropertiy=0 and (CarCode='{0}' or CarCode1='{0}' or CarCode2='{0}' or CarCode3='{0}' or CarCode4='{0}' ) ", SqlSafe(carCode));
+            string whereStr = string.Format(" UserPropertiy=0 and (CarCode='{0}' or CarCode1='{0}' or CarCode2='{0}' or CarCode3='{0}' or CarCode4='{0}' ) ", SqlSafe(carCode));
             DataSet ds = GetList(whereStr);
             // Tables[0] is used without checking the table count. Only UserName is copied into the
             // ref model.
@@ -480,8 +478,7 @@ namespace DormeVo.BLL
         public bool Get_UserInfo(string carCode)
         {
             if (string.IsNullOrEmpty(carCode)) return false;
-            string whereStr = string.Empty;
-            whereStr = string.Format(" UserPropertiy=0 and (CarCode='{0}' or CarCode1='{0}' or CarCode2='{0}' or CarCode3='{0}' or CarCode4='{0}' ) ", SqlSafe(carCode));
+            string whereStr = string.Format(" UserPropertiy=0 and (CarCode='{0}' or CarCode1='{0}' or CarCode2='{0}' or CarCode3='{0}' or CarCode4='{0}' ) ", SqlSafe(carCode));
             DataSet ds = GetList(whereStr);
             if (ds != null && ds.Tables[0].Rows.Count > 0)
             {
@@ -498,15 +495,15 @@ namespace DormeVo.BLL
         /// <returns>是否存在（true 存在  fasle 不存在）</returns>
         public bool IsExist_WhiteList(string Serial)
         {
-            bool isExit = false;
-            if (string.IsNullOrEmpty(Serial)) return isExit;
+            bool isExist = false;
+            if (string.IsNullOrEmpty(Serial)) return isExist;
             string strwhere = "Serial='" + SqlSafe(Serial) + "' and IsWhiteList='1'";
             DataSet ds = GetList(strwhere);
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
-                isExit = true;
+                isExist = true;
             }
-            return isExit;
+            return isExist;
         }
 
         /// <summary>
@@ -516,17 +513,17 @@ namespace DormeVo.BLL
         /// <returns>是否成功</returns>
         public bool Delete_WhiteBySerial(string Serial)
         {
-            bool isExit = false;
-            if (string.IsNullOrEmpty(Serial)) return isExit;
+            bool result = false;
+            if (string.IsNullOrEmpty(Serial)) return result;
             // Only the first user with this Serial is cleared. The return value is the result of
             // the Update, or false if nothing matched.
             List<DormeVo.Model.tc_userinfo> user_list = GetModelList("Serial='" + SqlSafe(Serial) + "'");
             if (user_list != null && user_list.Count > 0)
             {
                 user_list[0].IsWhiteList = 0;
-                isExit = Update(user_list[0]);
+                result = Update(user_list[0]);
             }
-            return isExit;
+            return result;
 
         }
         //根据储值卡的序列号判断信息是否存在,排除自己的信息
@@ -605,9 +602,9 @@ namespace DormeVo.BLL
             //如果续费的时候长租车处于未付款状态,则将其变成已付款状态
             model_User.IsWhiteList = 0;
             //更新车辆用户信息开始日期（如果没有设置续费开始日期,则保持原开始日期）
-            model_User.Bgndt = beginTime.HasValue ? beginTime.Value : model_User.Bgndt;
+            model_User.Bgndt = beginTime ?? model_User.Bgndt;
             //操作长租车缴费明细表
-            DateTime Bgndt = beginTime ?? DateTime.Parse(model_User.Enddt.Date.AddDays(1).ToString("yyyy-MM-dd") + " 00:00:00");
+            DateTime Bgndt = beginTime ?? model_User.Enddt.Date.AddDays(1);
             //更新车辆用户信息结束日期
             model_User.Enddt = endTime;
             model_User.IsUpload = false;
