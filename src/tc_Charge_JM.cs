@@ -191,9 +191,9 @@ namespace DormeVo.BLL
         public string GetReliefName(int ID)
         {
             // A missing ID gives an empty name, not null, so callers can show the result directly.
-            DormeVo.Model.tc_Charge_JM tcc_jm_model = this.GetModel(ID);
-            if (tcc_jm_model != null)
-                return tcc_jm_model.JMTypeName;
+            DormeVo.Model.tc_Charge_JM jmModel = this.GetModel(ID);
+            if (jmModel != null)
+                return jmModel.JMTypeName;
             else
                 return "";
         }
@@ -302,13 +302,13 @@ namespace DormeVo.BLL
                             switch (JMKey)
                             {
                                 case 2:
-                                    jmModel.JMTime = decimal.Parse(JMValue.ToString()) * 1.0M / 60;
+                                    jmModel.JMTime = JMValue * 1.0M / 60;
                                     break;
                                 case 3:
-                                    jmModel.JMDiscount = decimal.Parse(JMValue.ToString()) * 1.0M / 100;
+                                    jmModel.JMDiscount = JMValue * 1.0M / 100;
                                     break;
                                 case 4:
-                                    jmModel.JMMoney = decimal.Parse(JMValue.ToString()) * 1.0M / 100;
+                                    jmModel.JMMoney = JMValue * 1.0M / 100;
                                     break;
                                 default:
                                     break;
@@ -417,10 +417,9 @@ namespace DormeVo.BLL
                 {
                     try
                     {
-                        int id = 0;
                         // A source_id that is not an integer throws here and is reported as not
                         // found. JMTypeId is left unchanged when the result is false.
-                        id = int.Parse(source_id);
+                        int id = int.Parse(source_id);
                         if (Exists(id))
                         {
                             result = true;
