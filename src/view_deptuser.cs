@@ -185,11 +185,7 @@ namespace DormeVo.BLL
             DataSet ds = dalRecord.Get_RecordPage(PageSize, PageIndex, strWhere, out  TotalCount, TableName, OrderWhere, 1);
             if (ds != null && ds.Tables.Count > 0)
             {
-
-                // The new empty list is replaced at once by the converted table.
-                List<DormeVo.Model.view_deptuser> modelList = new List<DormeVo.Model.view_deptuser>();
-                modelList = DataTableToList(ds.Tables[0]);
-                return modelList;
+                return DataTableToList(ds.Tables[0]);
             }
             else
             {

@@ -175,10 +175,6 @@ namespace DormeVo.BLL
                         {
                             model.Time23 = System.Convert.ToInt32(dt.Rows[n]["Time23"].ToString());
                         }
-                        if (dt.Rows[n]["Time23"] != null && dt.Rows[n]["Time23"].ToString() != "")
-                        {
-                            model.Time23 = System.Convert.ToInt32(dt.Rows[n]["Time23"].ToString());
-                        }
                         if (dt.Rows[n]["AllCount"] != null && dt.Rows[n]["AllCount"].ToString() != "")
                         {
                             model.AllCount = System.Convert.ToInt32(dt.Rows[n]["AllCount"].ToString());
@@ -407,8 +403,7 @@ namespace DormeVo.BLL
         /// </summary>
         public DataSet Query(string strSql)
         {
-            DataSet ds = dal.Get_DayChargeStatement(DateTime.Now, DateTime.Now, "", strSql);
-            return ds;
+            return dal.Get_DayChargeStatement(DateTime.Now, DateTime.Now, "", strSql);
         }
 
 
