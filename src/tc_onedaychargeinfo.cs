@@ -24,23 +24,22 @@ namespace DormeVo.BLL
         /// <returns>包天车信息</returns>
         public DormeVo.Model.tc_onedaychargeinfo GetModelByCarCodeOrSerial(string strWhere)
         {
-            // This starting instance is always replaced, by the first match or by null.
-            DormeVo.Model.tc_onedaychargeinfo monthCarInfo = new DormeVo.Model.tc_onedaychargeinfo();
-            DataSet ds_MonthCarInfo = GetList(strWhere);
+            DormeVo.Model.tc_onedaychargeinfo dayCarInfo;
+            DataSet ds = GetList(strWhere);
             // Returns null when nothing matches; with several matches the first row in database
             // order is kept.
-            if (ds_MonthCarInfo != null && ds_MonthCarInfo.Tables.Count > 0 && ds_MonthCarInfo.Tables[0].Rows.Count > 0)
+            if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 // Throws if every row maps to null, since the list is then empty and index 0 does
                 // not exist.
-                monthCarInfo = DataTableToList(ds_MonthCarInfo.Tables[0])[0];
+                dayCarInfo = DataTableToList(ds.Tables[0])[0];
             }
             else
             {
-                monthCarInfo = null;
+                dayCarInfo = null;
             }
 
-            return monthCarInfo;
+            return dayCarInfo;
         }
 
 

@@ -80,10 +80,10 @@ namespace DormeVo.BLL
             string BackUp = "";
             try
             {
-                DataSet ds_recharge = this.GetList(" OldRecordid = '"+OldRecordid+"' ");
-                if (ds_recharge != null && ds_recharge.Tables.Count > 0 && ds_recharge.Tables[0].Rows.Count > 0)
+                DataSet ds = this.GetList(" OldRecordid = '"+OldRecordid+"' ");
+                if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 {
-                    BackUp = ds_recharge.Tables[0].Rows[0]["BackUp"].ToString();                     
+                    BackUp = ds.Tables[0].Rows[0]["BackUp"].ToString();                     
                 }
             }
             catch

@@ -235,7 +235,7 @@ namespace DormeVo.BLL
                 {
                     // Only CorpId is left-padded to 11 characters with zeros, for example 12345
                     // becomes 00000012345; every other field is appended at its stored width.
-                    strBuilder.Append((row["CorpId"].ToString()).PadLeft(11, '0'));
+                    strBuilder.Append(row["CorpId"].ToString().PadLeft(11, '0'));
                 }
                 if (row["LocalTxnSeq"] != null)
                 {

@@ -174,16 +174,16 @@ namespace DormeVo.BLL
         /// <returns></returns>
         public int Get_SystemCard(string SysSerial)
         {
-            int CardCode = 0;
+            int operatorID = 0;
             DataSet ds = this.GetList("Serial='" + EscapeSql(SysSerial) + "'");
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 if (ds.Tables[0].Rows[0]["OperatorID"] != null && ds.Tables[0].Rows[0]["OperatorID"].ToString() != "")
                 {
-                    CardCode = int.Parse(ds.Tables[0].Rows[0]["OperatorID"].ToString());
+                    operatorID = int.Parse(ds.Tables[0].Rows[0]["OperatorID"].ToString());
                 }
             }
-            return CardCode;
+            return operatorID;
         }        
         #endregion  BasicMethod
     }

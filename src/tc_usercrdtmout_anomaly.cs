@@ -37,15 +37,15 @@ namespace DormeVo.BLL
             model.ChannelID = ChannelID;
 
             tc_channel bllChannel = new tc_channel();
-            Model.tc_channel chanelModel = bllChannel.GetModel(ChannelID);
+            Model.tc_channel channelModel = bllChannel.GetModel(ChannelID);
 
             // A ChargeRuleID of 0 means none was given: the channel's rule is used, or rule 1 if
             // the channel is not found.
             if (ChargeRuleID == 0)
             {
-                if (chanelModel != null)
+                if (channelModel != null)
                 {
-                    model.ChargeRuleID = chanelModel.ChargeRuleID;
+                    model.ChargeRuleID = channelModel.ChargeRuleID;
                 }
                 else
                 {
@@ -75,8 +75,7 @@ namespace DormeVo.BLL
             string[] carCodes = CarCode.Split('>');
             if (carCodes.Length > 1)
                 carCode = carCodes[carCodes.Length - 1];
-            int inID = bllRecord.Get_InIDByCarCode(carCode, InTime);
-            model.InRecordId = inID;
+            model.InRecordId = bllRecord.Get_InIDByCarCode(carCode, InTime);
 
             // A RecordID of 0 marks a model that was not found above, so it goes to insert; an
             // insert counts as success only when the returned ID is positive.
@@ -339,26 +338,26 @@ namespace DormeVo.BLL
                 if (channelID != null)
                 {
                     //如果指定通道号，取该通道的出场异常记录
-                    Model.tc_usercrdtmout_anomaly justModel = this.GetLastModelByChannelID(channelID.Value);
-                    if (justModel != null)
+                    Model.tc_usercrdtmout_anomaly lastModel = this.GetLastModelByChannelID(channelID.Value);
+                    if (lastModel != null)
                     {
                         // Only the channel's newest record is checked; if it is for another car
                         // the result is null, even when the car has older records on that channel.
-                        if (justModel.CarCode == carCode)
+                        if (lastModel.CarCode == carCode)
                         {
-                            model = justModel;
+                            model = lastModel;
                         }
                     }
                 }
                 else
                 {
                     //如果未指定通道号，从所有出场异常记录中取同一车牌相对时间最近的一个
-                    List<Model.tc_usercrdtmout_anomaly> justModels = this.GetLastModelsOrderByChannel();
-                    if (justModels != null && justModels.Count > 0)
+                    List<Model.tc_usercrdtmout_anomaly> lastModels = this.GetLastModelsOrderByChannel();
+                    if (lastModels != null && lastModels.Count > 0)
                     {
                         // The newest exit time comes first, so Find returns this car's most recent
                         // record across the per-channel list.
-                        model = justModels.OrderByDescending(tempModel => tempModel.OutCrdtm).ToList().Find(m => m.CarCode == carCode);
+                        model = lastModels.OrderByDescending(m => m.OutCrdtm).ToList().Find(m => m.CarCode == carCode);
                     }
                 }
             }
