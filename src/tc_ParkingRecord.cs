@@ -327,111 +327,109 @@ namespace DormeVo.BLL
                 carNumbers.Add(filter.CarNumber5);
                 len++;
             }
-            List<String> num1 = new List<string>();
-            List<String> num2 = new List<string>();
-            List<String> num3 = new List<string>();
-            List<String> num4 = new List<string>();
-            List<String> num5 = new List<string>();
+            List<String> candidates1 = new List<string>();
+            List<String> candidates2 = new List<string>();
+            List<String> candidates3 = new List<string>();
+            List<String> candidates4 = new List<string>();
+            List<String> candidates5 = new List<string>();
             // Candidate lists are filled in segment order. A skipped segment shifts later ones
-            // down, so num1 always holds the first segment that was actually entered.
+            // down, so candidates1 always holds the first segment that was actually entered.
             for (int j = 0; j < carNumbers.Count; j++)
             {
                 if (j == 0)
-                    num1 = GetList(carNumbers[j]);
+                    candidates1 = GetList(carNumbers[j]);
                 else if (j == 1)
-                    num2 = GetList(carNumbers[j]);
+                    candidates2 = GetList(carNumbers[j]);
                 else if (j == 2)
-                    num3 = GetList(carNumbers[j]);
+                    candidates3 = GetList(carNumbers[j]);
                 else if (j == 3)
-                    num4 = GetList(carNumbers[j]);
+                    candidates4 = GetList(carNumbers[j]);
                 else if (j == 4)
-                    num5 = GetList(carNumbers[j]);
+                    candidates5 = GetList(carNumbers[j]);
             }
             // Each combination overwrites carNumbers in place. Only the first len positions end up
-            // in the pattern, because each pattern loop stops at nums.Length, which equals len.
-            for (int a = 0; a < num1.Count; a++)
+            // in the pattern, because each pattern loop stops at len.
+            for (int a = 0; a < candidates1.Count; a++)
             {
-                string[] nums = new string[len];
-                
-                carNumbers[0] = num1[a];
-                for (int b = 0; b < num2.Count; b++)
+                carNumbers[0] = candidates1[a];
+                for (int b = 0; b < candidates2.Count; b++)
                 {
-                    carNumbers[1] = num2[b];
-                    for (int c = 0; c < num3.Count; c++)
+                    carNumbers[1] = candidates2[b];
+                    for (int c = 0; c < candidates3.Count; c++)
                     {
-                        carNumbers[2] = num3[c];
-                        for (int d = 0; d < num4.Count; d++)
+                        carNumbers[2] = candidates3[c];
+                        for (int d = 0; d < candidates4.Count; d++)
                         {
-                            carNumbers[3] = num4[d];
-                            for (int e = 0; e < num5.Count; e++)
+                            carNumbers[3] = candidates4[d];
+                            for (int e = 0; e < candidates5.Count; e++)
                             {
-                                carNumbers[4] = num5[e];
+                                carNumbers[4] = candidates5[e];
                                 // Each chosen value is wrapped in SQL LIKE "%" wildcards, so the
                                 // values may sit anywhere in order with any text between them. For
                                 // example, len 2 with "X" and "12" gives "%X%12%".
-                                StringBuilder num = new StringBuilder();
-                                for (int i = 0; i < nums.Length; i++)
+                                StringBuilder pattern = new StringBuilder();
+                                for (int i = 0; i < len; i++)
                                 {
-                                    num.Append("%");
-                                    num.Append(carNumbers[i]);
+                                    pattern.Append("%");
+                                    pattern.Append(carNumbers[i]);
                                 }
-                                if (num.Length > 0)
-                                    num.Append("%");
-                                carNumbersResult.Add(num.ToString());
+                                if (pattern.Length > 0)
+                                    pattern.Append("%");
+                                carNumbersResult.Add(pattern.ToString());
                             }
                             // When a deeper level has no candidates, the pattern is emitted at
                             // this level instead. This way a search with fewer segments still
                             // produces patterns.
-                            if (num5.Count == 0)
+                            if (candidates5.Count == 0)
                             {
-                                StringBuilder num = new StringBuilder();
-                                for (int i = 0; i < nums.Length; i++)
+                                StringBuilder pattern = new StringBuilder();
+                                for (int i = 0; i < len; i++)
                                 {
-                                    num.Append("%");
-                                    num.Append(carNumbers[i]);
+                                    pattern.Append("%");
+                                    pattern.Append(carNumbers[i]);
                                 }
-                                if (num.Length > 0)
-                                    num.Append("%");
-                                carNumbersResult.Add(num.ToString());
+                                if (pattern.Length > 0)
+                                    pattern.Append("%");
+                                carNumbersResult.Add(pattern.ToString());
                             }
                         }
-                        if (num4.Count == 0)
+                        if (candidates4.Count == 0)
                         {
-                            StringBuilder num = new StringBuilder();
-                            for (int i = 0; i < nums.Length; i++)
+                            StringBuilder pattern = new StringBuilder();
+                            for (int i = 0; i < len; i++)
                             {
-                                num.Append("%");
-                                num.Append(carNumbers[i]);
+                                pattern.Append("%");
+                                pattern.Append(carNumbers[i]);
                             }
-                            if (num.Length > 0)
-                                num.Append("%");
-                            carNumbersResult.Add(num.ToString());
+                            if (pattern.Length > 0)
+                                pattern.Append("%");
+                            carNumbersResult.Add(pattern.ToString());
                         }
                     }
-                    if (num3.Count == 0)
+                    if (candidates3.Count == 0)
                     {
-                        StringBuilder num = new StringBuilder();
-                        for (int i = 0; i < nums.Length; i++)
+                        StringBuilder pattern = new StringBuilder();
+                        for (int i = 0; i < len; i++)
                         {
-                            num.Append("%");
-                            num.Append(carNumbers[i]);
+                            pattern.Append("%");
+                            pattern.Append(carNumbers[i]);
                         }
-                        if (num.Length > 0)
-                            num.Append("%");
-                        carNumbersResult.Add(num.ToString());
+                        if (pattern.Length > 0)
+                            pattern.Append("%");
+                        carNumbersResult.Add(pattern.ToString());
                     }
                 }
-                if (num2.Count == 0)
+                if (candidates2.Count == 0)
                 {
-                    StringBuilder num = new StringBuilder();
-                    for (int i = 0; i < nums.Length; i++)
+                    StringBuilder pattern = new StringBuilder();
+                    for (int i = 0; i < len; i++)
                     {
-                        num.Append("%");
-                        num.Append(carNumbers[i]);
+                        pattern.Append("%");
+                        pattern.Append(carNumbers[i]);
                     }
-                    if (num.Length > 0)
-                        num.Append("%");
-                    carNumbersResult.Add(num.ToString());
+                    if (pattern.Length > 0)
+                        pattern.Append("%");
+                    carNumbersResult.Add(pattern.ToString());
                 }
             }
             // This replaces any earlier quick-search patterns on the filter rather than adding to
@@ -496,122 +494,122 @@ namespace DormeVo.BLL
             // "ABC_D" and "ABCD".
             if (carNumbers.Count == 4)
             {
-                StringBuilder num1 = new StringBuilder();
-                num1.Append(carNumbers[0]);
-                num1.Append("_");
-                num1.Append(carNumbers[1]);
-                num1.Append(carNumbers[2]);
-                num1.Append(carNumbers[3]);
-                carNumbersForQuick.Add(num1.ToString());
-                StringBuilder num2 = new StringBuilder();
-                num2.Append(carNumbers[0]);
-                num2.Append(carNumbers[1]);
-                num2.Append("_");
-                num2.Append(carNumbers[2]);
-                num2.Append(carNumbers[3]);
-                carNumbersForQuick.Add(num2.ToString());
-                StringBuilder num3 = new StringBuilder();
-                num3.Append(carNumbers[0]);
-                num3.Append(carNumbers[1]);
-                num3.Append(carNumbers[2]);
-                num3.Append("_");
-                num3.Append(carNumbers[3]);
-                carNumbersForQuick.Add(num3.ToString());
-                StringBuilder num4 = new StringBuilder();
-                foreach (var num in carNumbers)
+                StringBuilder pattern1 = new StringBuilder();
+                pattern1.Append(carNumbers[0]);
+                pattern1.Append("_");
+                pattern1.Append(carNumbers[1]);
+                pattern1.Append(carNumbers[2]);
+                pattern1.Append(carNumbers[3]);
+                carNumbersForQuick.Add(pattern1.ToString());
+                StringBuilder pattern2 = new StringBuilder();
+                pattern2.Append(carNumbers[0]);
+                pattern2.Append(carNumbers[1]);
+                pattern2.Append("_");
+                pattern2.Append(carNumbers[2]);
+                pattern2.Append(carNumbers[3]);
+                carNumbersForQuick.Add(pattern2.ToString());
+                StringBuilder pattern3 = new StringBuilder();
+                pattern3.Append(carNumbers[0]);
+                pattern3.Append(carNumbers[1]);
+                pattern3.Append(carNumbers[2]);
+                pattern3.Append("_");
+                pattern3.Append(carNumbers[3]);
+                carNumbersForQuick.Add(pattern3.ToString());
+                StringBuilder pattern4 = new StringBuilder();
+                foreach (var segment in carNumbers)
                 {
-                    num4.Append(num);
+                    pattern4.Append(segment);
                 }
-                carNumbersForQuick.Add(num4.ToString());
+                carNumbersForQuick.Add(pattern4.ToString());
             }
             // For three segments, the patterns spread from zero to three wildcard characters over
             // the two joins.
             if (carNumbers.Count == 3)
             {
-                StringBuilder num1 = new StringBuilder();
-                num1.Append(carNumbers[0]);
-                num1.Append("___");
-                num1.Append(carNumbers[1]);
-                num1.Append(carNumbers[2]);
-                carNumbersForQuick.Add(num1.ToString());
-                StringBuilder num2 = new StringBuilder();
-                num2.Append(carNumbers[0]);
-                num2.Append("__");
-                num2.Append(carNumbers[1]);
-                num2.Append(carNumbers[2]);
-                carNumbersForQuick.Add(num2.ToString());
-                StringBuilder num3 = new StringBuilder();
-                num3.Append(carNumbers[0]);
-                num3.Append("_");
-                num3.Append(carNumbers[1]);
-                num3.Append(carNumbers[2]);
-                carNumbersForQuick.Add(num3.ToString());
-                StringBuilder num4 = new StringBuilder();
-                num4.Append(carNumbers[0]);
-                num4.Append("__");
-                num4.Append(carNumbers[1]);
-                num4.Append("_");
-                num4.Append(carNumbers[2]);
-                carNumbersForQuick.Add(num4.ToString());
-                StringBuilder num5 = new StringBuilder();
-                num5.Append(carNumbers[0]);
-                num5.Append("_");
-                num5.Append(carNumbers[1]);
-                num5.Append("__");
-                num5.Append(carNumbers[2]);
-                carNumbersForQuick.Add(num5.ToString());
-                StringBuilder num6 = new StringBuilder();
-                num6.Append(carNumbers[0]);
-                num6.Append(carNumbers[1]);
-                num6.Append("___");
-                num6.Append(carNumbers[2]);
-                carNumbersForQuick.Add(num6.ToString());
-                StringBuilder num7 = new StringBuilder();
-                num7.Append(carNumbers[0]);
-                num7.Append(carNumbers[1]);
-                num7.Append("__");
-                num7.Append(carNumbers[2]);
-                carNumbersForQuick.Add(num7.ToString());
-                StringBuilder num8 = new StringBuilder();
-                num8.Append(carNumbers[0]);
-                num8.Append(carNumbers[1]);
-                num8.Append("_");
-                num8.Append(carNumbers[2]);
-                carNumbersForQuick.Add(num8.ToString());
-                StringBuilder num9 = new StringBuilder();
-                num9.Append(carNumbers[0]);
-                num9.Append(carNumbers[1]);
-                num9.Append(carNumbers[2]);
-                carNumbersForQuick.Add(num9.ToString());
+                StringBuilder pattern1 = new StringBuilder();
+                pattern1.Append(carNumbers[0]);
+                pattern1.Append("___");
+                pattern1.Append(carNumbers[1]);
+                pattern1.Append(carNumbers[2]);
+                carNumbersForQuick.Add(pattern1.ToString());
+                StringBuilder pattern2 = new StringBuilder();
+                pattern2.Append(carNumbers[0]);
+                pattern2.Append("__");
+                pattern2.Append(carNumbers[1]);
+                pattern2.Append(carNumbers[2]);
+                carNumbersForQuick.Add(pattern2.ToString());
+                StringBuilder pattern3 = new StringBuilder();
+                pattern3.Append(carNumbers[0]);
+                pattern3.Append("_");
+                pattern3.Append(carNumbers[1]);
+                pattern3.Append(carNumbers[2]);
+                carNumbersForQuick.Add(pattern3.ToString());
+                StringBuilder pattern4 = new StringBuilder();
+                pattern4.Append(carNumbers[0]);
+                pattern4.Append("__");
+                pattern4.Append(carNumbers[1]);
+                pattern4.Append("_");
+                pattern4.Append(carNumbers[2]);
+                carNumbersForQuick.Add(pattern4.ToString());
+                StringBuilder pattern5 = new StringBuilder();
+                pattern5.Append(carNumbers[0]);
+                pattern5.Append("_");
+                pattern5.Append(carNumbers[1]);
+                pattern5.Append("__");
+                pattern5.Append(carNumbers[2]);
+                carNumbersForQuick.Add(pattern5.ToString());
+                StringBuilder pattern6 = new StringBuilder();
+                pattern6.Append(carNumbers[0]);
+                pattern6.Append(carNumbers[1]);
+                pattern6.Append("___");
+                pattern6.Append(carNumbers[2]);
+                carNumbersForQuick.Add(pattern6.ToString());
+                StringBuilder pattern7 = new StringBuilder();
+                pattern7.Append(carNumbers[0]);
+                pattern7.Append(carNumbers[1]);
+                pattern7.Append("__");
+                pattern7.Append(carNumbers[2]);
+                carNumbersForQuick.Add(pattern7.ToString());
+                StringBuilder pattern8 = new StringBuilder();
+                pattern8.Append(carNumbers[0]);
+                pattern8.Append(carNumbers[1]);
+                pattern8.Append("_");
+                pattern8.Append(carNumbers[2]);
+                carNumbersForQuick.Add(pattern8.ToString());
+                StringBuilder pattern9 = new StringBuilder();
+                pattern9.Append(carNumbers[0]);
+                pattern9.Append(carNumbers[1]);
+                pattern9.Append(carNumbers[2]);
+                carNumbersForQuick.Add(pattern9.ToString());
             }
             // For two segments, the gap runs from four down to zero characters. For example, "X"
             // and "9" gives "X____9", "X___9", "X__9", "X_9" and "X9".
             if (carNumbers.Count == 2)
             {
-                StringBuilder num1 = new StringBuilder();
-                num1.Append(carNumbers[0]);
-                num1.Append("____");
-                num1.Append(carNumbers[1]);
-                carNumbersForQuick.Add(num1.ToString());
-                StringBuilder num2 = new StringBuilder();
-                num2.Append(carNumbers[0]);
-                num2.Append("___");
-                num2.Append(carNumbers[1]);
-                carNumbersForQuick.Add(num2.ToString());
-                StringBuilder num3 = new StringBuilder();
-                num3.Append(carNumbers[0]);
-                num3.Append("__");
-                num3.Append(carNumbers[1]);
-                carNumbersForQuick.Add(num3.ToString());
-                StringBuilder num4 = new StringBuilder();
-                num4.Append(carNumbers[0]);
-                num4.Append("_");
-                num4.Append(carNumbers[1]);
-                carNumbersForQuick.Add(num4.ToString());
-                StringBuilder num5 = new StringBuilder();
-                num5.Append(carNumbers[0]);
-                num5.Append(carNumbers[1]);
-                carNumbersForQuick.Add(num5.ToString());
+                StringBuilder pattern1 = new StringBuilder();
+                pattern1.Append(carNumbers[0]);
+                pattern1.Append("____");
+                pattern1.Append(carNumbers[1]);
+                carNumbersForQuick.Add(pattern1.ToString());
+                StringBuilder pattern2 = new StringBuilder();
+                pattern2.Append(carNumbers[0]);
+                pattern2.Append("___");
+                pattern2.Append(carNumbers[1]);
+                carNumbersForQuick.Add(pattern2.ToString());
+                StringBuilder pattern3 = new StringBuilder();
+                pattern3.Append(carNumbers[0]);
+                pattern3.Append("__");
+                pattern3.Append(carNumbers[1]);
+                carNumbersForQuick.Add(pattern3.ToString());
+                StringBuilder pattern4 = new StringBuilder();
+                pattern4.Append(carNumbers[0]);
+                pattern4.Append("_");
+                pattern4.Append(carNumbers[1]);
+                carNumbersForQuick.Add(pattern4.ToString());
+                StringBuilder pattern5 = new StringBuilder();
+                pattern5.Append(carNumbers[0]);
+                pattern5.Append(carNumbers[1]);
+                carNumbersForQuick.Add(pattern5.ToString());
             }
             // Segment counts other than 2, 3 or 4 leave this collection empty, and it still
             // replaces the filter's quick-search list.
